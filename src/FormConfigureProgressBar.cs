@@ -22,6 +22,15 @@ namespace VisualXpress
 
 		private System.ComponentModel.Container components;
 
+		/// <summary>
+		/// A dialog with f_nNumberOfLabels labels and, unless f_bIsMsg, a progress bar below them.
+		/// </summary>
+		public FormConfigureProgressBar(int f_nNumberOfLabels, bool f_bIsMsg)
+		{
+			InitializeComponent();
+			CreateControls(f_nNumberOfLabels, f_bIsMsg);
+		}
+
 		public ProgressBar PrgBar
 		{
 			get
