@@ -120,12 +120,16 @@ namespace VisualXpress
 			if (null != m_pPicProcessedImageView.Image && 0 < m_nInitialImageSize)
 				m_dProcessedZoomPercentage = m_pPicProcessedImageView.Image.Width * 100.0 / m_nInitialImageSize;
 
-			PictureBox l_pPicBox = m_bProcessImage ? m_pPicProcessedImageView : m_pPicImageView;
 			m_dLastZoomPercentage = m_bProcessImage ? m_dProcessedZoomPercentage : m_dBaseZoomPercentage;
-			if (null != l_pPicBox.Image)
+			if (m_bProcessImage)
 			{
-				m_nMaxImgWidth = (int) Math.Round(l_pPicBox.Image.Width * 100 / m_dLastZoomPercentage);
-				m_nMaxImgHeight = (int) Math.Round(l_pPicBox.Image.Height * 100 / m_dLastZoomPercentage);
+				m_nMaxImgWidth = m_nInitialImageSize;
+				m_nMaxImgHeight = m_nInitialImageHeight;
+			}
+			else if (null != m_pBaseBitmap)
+			{
+				m_nMaxImgWidth = m_pBaseBitmap.Width;
+				m_nMaxImgHeight = m_pBaseBitmap.Height;
 			}
 			StatusBarPanel l_pPanel = GetStatusBarPanel(2);
 			if (null != l_pPanel)

@@ -1844,16 +1844,16 @@ namespace VisualXpress
 
 			int l_nValX, l_nValY;
 			int l_nHt = 0, l_nWid = 0;
-			m_Img = null;
-			m_tempbitmap = null;
+			m_Img = m_pPicProcessedImageView.Image;
+			m_tempbitmap = m_Img as Bitmap;
 			// Coordinates are tracked only while a capture button is enabled or
 			// Module.g_bDeviceStatus is false.
 			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || pIsSuccess != Module.g_bDeviceStatus)
 			{
-				if (m_pPicImageView != null && m_pPicImageView.Image != null)
+				if (m_pPicProcessedImageView != null && m_pPicProcessedImageView.Image != null)
 				{
-					l_nWid = m_pPicImageView.Image.Width;
-					l_nHt = m_pPicImageView.Image.Height;
+					l_nWid = m_pPicProcessedImageView.Image.Width;
+					l_nHt = m_pPicProcessedImageView.Image.Height;
 				}
 
 				if (System.Windows.Forms.Cursors.Default == m_pPicProcessedImageView.Cursor && null != e)
@@ -1927,8 +1927,8 @@ namespace VisualXpress
 			int l_nValX, l_nValY;
 			Point l_MousePoint;
 			int l_nHt = 0, l_nWid = 0;
-			m_tempbitmap = null;
-			m_Img = null;
+			m_Img = m_pPicImageView.Image;
+			m_tempbitmap = m_Img as Bitmap;
 			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || pIsSuccess != Module.g_bDeviceStatus)
 			{
 
