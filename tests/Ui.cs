@@ -55,6 +55,28 @@ namespace VisualXpress.Tests
 			while (DateTime.Now < l_End);
 		}
 
+		/// <summary>
+		/// Runs f_Act once on the first open form that f_Find picks, while a modal dialog waits.
+		/// </summary>
+		public static void WhenShown(Func<Form, bool> f_Find, Action<Form> f_Act)
+		{
+			System.Windows.Forms.Timer l_Timer = new System.Windows.Forms.Timer();
+			l_Timer.Interval = 100;
+			l_Timer.Tick += delegate
+			{
+				foreach (Form l_Form in Application.OpenForms)
+				{
+					if (l_Form.Visible && f_Find(l_Form))
+					{
+						l_Timer.Stop();
+						f_Act(l_Form);
+						return;
+					}
+				}
+			};
+			l_Timer.Start();
+		}
+
 		public static T Get<T>(object f_Object, string f_strName)
 		{
 			return (T) f_Object.GetType().GetField(f_strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f_Object);
