@@ -399,7 +399,7 @@ namespace VisualXpress
 						}
 						if (String.Compare((string)f_pSetting.m_strarrayList[nIter], strCurrentValue)==0)
 						{
-							str = (string)f_pSetting.m_strarrayFileList[nIter];
+							str = Module.RemoveWhiteSpaces((string)f_pSetting.m_strarrayFileList[nIter]);
 							break;
 						}
 					}

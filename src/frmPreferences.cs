@@ -37,6 +37,11 @@ namespace VisualXpress
         private System.Windows.Forms.CheckBox m_pChkDontAskAgain;
         private System.Windows.Forms.GroupBox m_pGrpFileSave;
 
+		public frmPreferences()
+		{
+			InitializeComponent();
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
