@@ -12,7 +12,7 @@ namespace VisualXpress
 		{
 			m_bCurrentSpotMagnifyState = m_objbtSpoyMagnify.Checked;
 			if (null != this.Owner)
-				this.Owner.Activate();
+				this.Owner.Focus();
 		}
 
 		public void __dtor()

@@ -559,9 +559,9 @@ namespace VisualXpress
 			this.m_pMnuImgOpenImg.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.m_pMnuImgOpenBaseImg, this.m_pMnuImgOpenProcessImg});
 			this.m_pMnuImgOpenBaseImg.Text = "&Baseline...";
-			this.m_pMnuImgOpenBaseImg.Click += new System.EventHandler(this.m_pMnuImgOpenImage_Click);
+			this.m_pMnuImgOpenBaseImg.Click += new System.EventHandler(this.m_pMnuImgOpenBaseImg_Click);
 			this.m_pMnuImgOpenProcessImg.Text = "&Processed...";
-			this.m_pMnuImgOpenProcessImg.Click += new System.EventHandler(this.m_pMnuImgOpenImage_Click);
+			this.m_pMnuImgOpenProcessImg.Click += new System.EventHandler(this.m_pMnuImgOpenProcessImg_Click);
 			this.m_pMnuImgSaveAs.Text = "Save Image &As...";
 			this.m_pMnuImgSaveAs.Click += new System.EventHandler(this.m_pMnuImgSaveAs_Click);
 			this.m_pMnuImgSaveSettings.Text = "Save &Settings...";
@@ -579,6 +579,7 @@ namespace VisualXpress
 			this.m_mnuExit.Text = "E&xit";
 			this.m_mnuExit.Click += new System.EventHandler(this.m_mnuExit_Click);
 			this.m_pMnuImgView.Text = "&View";
+			this.m_pMnuImgView.Popup += new System.EventHandler(this.m_pMnuImgView_Popup);
 			this.m_pMnuImgView.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.m_pMnuImgToolbar, this.m_pMnuImgPortSettingsWindow, this.m_pMnuImgSettings, this.m_pMnuImgZoomIn, this.m_pMnuImgZoomOut});
 			this.m_pMnuImgToolbar.Checked = true;

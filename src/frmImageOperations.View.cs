@@ -251,6 +251,7 @@ namespace VisualXpress
 			frmFullScrnForm.BackColor = Color.Black;
 			frmFullScrnForm.FormBorderStyle = FormBorderStyle.None;
 			frmFullScrnForm.WindowState = FormWindowState.Maximized;
+			frmFullScrnForm.Bounds = Screen.PrimaryScreen.Bounds;
 			frmFullScrnForm.KeyPreview = true;
 			frmFullScrnForm.KeyDown += new KeyEventHandler(this.frmFullScrnForm_KeyDown);
 			tempPanel = new Panel();
@@ -269,16 +270,34 @@ namespace VisualXpress
 			m_pobjFullScreenFrm.m_objBtExitFullScreen.Click += new System.EventHandler(this.m_objBtExitFullScreen_Click);
 			m_pobjFullScreenFrm.KeyDown += new KeyEventHandler(this.FullScreenMenuOption_KeyDown);
 			frmFullScrnForm.Show();
+			frmFullScrnForm.Focus();
 			m_pobjFullScreenFrm.Location = new Point(Screen.PrimaryScreen.Bounds.Right - m_pobjFullScreenFrm.Width - 8, 8);
 			m_pobjFullScreenFrm.Show(frmFullScrnForm);
 		}
 		#endregion
 
 		#region Open, save and settings files
-		private void m_pMnuImgOpenImage_Click(object sender, System.EventArgs e)
+		private void m_pMnuImgOpenBaseImg_Click(object sender, System.EventArgs e)
 		{
-			if (DialogResult.OK == m_pDlgOpenFile.ShowDialog())
-				OpenImageFile(m_pDlgOpenFile.FileName, sender == m_pMnuImgOpenBaseImg);
+			OpenImageFromDialog(true);
+		}
+
+		private void m_pMnuImgOpenProcessImg_Click(object sender, System.EventArgs e)
+		{
+			OpenImageFromDialog(false);
+		}
+
+		private void OpenImageFromDialog(bool f_bIsBaseline)
+		{
+			try
+			{
+				if (DialogResult.OK == m_pDlgOpenFile.ShowDialog())
+					OpenImageFile(m_pDlgOpenFile.FileName, f_bIsBaseline);
+			}
+			catch (Exception pExp)
+			{
+				MessageBox.Show(pExp.Message);
+			}
 		}
 
 		/// <summary>
@@ -509,6 +528,20 @@ namespace VisualXpress
 		#endregion
 
 		#region Menu commands
+		/// <summary>
+		/// The main window shows a copy of this menu, so the copy of the View menu takes the check
+		/// marks and captions of these items whenever it opens.
+		/// </summary>
+		private void m_pMnuImgView_Popup(object sender, System.EventArgs e)
+		{
+			Menu l_pShownMenu = (Menu) sender;
+			for (int i = 0; i < l_pShownMenu.MenuItems.Count && i < m_pMnuImgView.MenuItems.Count; i++)
+			{
+				l_pShownMenu.MenuItems[i].Checked = m_pMnuImgView.MenuItems[i].Checked;
+				l_pShownMenu.MenuItems[i].Text = m_pMnuImgView.MenuItems[i].Text;
+			}
+		}
+
 		private void m_pMnuImgToolbar_Click(object sender, System.EventArgs e)
 		{
 			m_pMnuImgToolbar.Checked = !m_pMnuImgToolbar.Checked;
