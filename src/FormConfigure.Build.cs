@@ -77,6 +77,7 @@ namespace VisualXpress
 					m_pTbTextBox.Text = f_pSetting.GetCurrentValue(m_pCurrentDevice);
 					m_pTbTextBox.Enter += new System.EventHandler(this.OnControl_Focused);
 					m_pTbTextBox.Leave += new System.EventHandler(this.OnControl_LeftFocus);
+					this.Controls.Add(m_pTbTextBox);
 					l_pControl = m_pTbTextBox;
 					break;
 				case "COMBO":

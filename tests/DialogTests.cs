@@ -33,6 +33,8 @@ namespace VisualXpress.Tests
 					Assert.Same(l_Main, l_Page.MdiParent);
 					Assert.Equal(4, All(l_Page).OfType<TextBox>().Count());
 					Assert.True(Find<TextBox>(l_Page, "Firmware Version").ReadOnly);
+					Label l_Label = All(l_Page).OfType<Label>().First(l => l.Text == "Minimum Length");
+					Assert.True(Find<TextBox>(l_Page, "Minimum Length").Left >= l_Label.Right);
 					ComboBox l_Combo = Find<ComboBox>(l_Page, "Baud Rate");
 					Assert.Equal(new[] { "9600Baud", "19200Baud", "38400Baud", "115200Baud" }, l_Combo.Items.Cast<string>());
 					Assert.Equal("9600Baud", l_Combo.Text);
