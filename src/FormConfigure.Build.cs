@@ -55,7 +55,7 @@ namespace VisualXpress
 		/// <summary>
 		/// Places the control of one setting at the current location and moves the location below it.
 		/// </summary>
-		private unsafe void AddSettingControl(DeviceSetting f_pSetting, int f_nIndex)
+		private void AddSettingControl(DeviceSetting f_pSetting, int f_nIndex)
 		{
 			Size l_szControl = new Size();
 			Point l_ptLocation = new Point(m_oCurrentLocation.m_nLeft, m_oCurrentLocation.m_nTop);

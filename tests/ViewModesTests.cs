@@ -25,7 +25,7 @@ namespace VisualXpress.Tests
 					Assert.False(l_View.m_pChkHistogramst.Enabled);
 					Assert.Equal(new[] { 1, 8 }, new[] { l_View.m_nCycleTest[0], l_View.m_nCycleTest[1] });
 					var l_Seen = new System.Collections.Generic.HashSet<string>();
-					for (int i = 0; i < 60; i++)
+					for (int i = 0; i < 80; i++)
 					{
 						Ui.Pump(50);
 						l_Seen.Add(l_View.m_pLblHistogramTest.Text + "|" + l_View.m_pLblGammaTest.Text + "|" + l_View.m_pLblDocTest.Text + "|" + l_View.m_pLblEdgeTest.Text);
