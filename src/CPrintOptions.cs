@@ -34,6 +34,14 @@ namespace VisualXpress
 		public void ImagePreview(Image f_pImage)
 		{
 			m_pImage = f_pImage;
+			// Mono's preview draws every page upright: a landscape page goes to it as an upright page of the turned paper.
+			if (m_pPrintDocument.DefaultPageSettings.Landscape)
+			{
+				PageSettings l_pPageSettings = (PageSettings) m_pPrintDocument.DefaultPageSettings.Clone();
+				l_pPageSettings.Landscape = false;
+				l_pPageSettings.PaperSize = new PaperSize(l_pPageSettings.PaperSize.PaperName, l_pPageSettings.PaperSize.Height, l_pPageSettings.PaperSize.Width);
+				m_pPrintDocument.DefaultPageSettings = l_pPageSettings;
+			}
 			PrintPreviewDialog l_pDlgPreview = new PrintPreviewDialog();
 			l_pDlgPreview.Document = m_pPrintDocument;
 			l_pDlgPreview.ShowDialog();

@@ -1010,12 +1010,14 @@ namespace VisualXpress
 		public void PrintImage(System.Object sender, System.EventArgs e) 
 		{	
 			CPrintOptions l_CprintOptions = new CPrintOptions();
+			l_CprintOptions.m_pPrintDocument.DefaultPageSettings = m_pPrintDocument.DefaultPageSettings;
 			l_CprintOptions.PrintImage(m_pPicImageView.Image);
 			l_CprintOptions.__dtor();
 		}
 		private void mnuImgPrintPreview_Click(System.Object sender, System.EventArgs e)
  		{
 			CPrintOptions l_CprintOptions = new CPrintOptions();
+			l_CprintOptions.m_pPrintDocument.DefaultPageSettings = m_pPrintDocument.DefaultPageSettings;
 			l_CprintOptions.ImagePreview(m_pPicImageView.Image);
 			l_CprintOptions.__dtor();		
 		}

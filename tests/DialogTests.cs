@@ -132,19 +132,34 @@ namespace VisualXpress.Tests
 					Directory.CreateDirectory(l_strPdfDir);
 					DateTime l_Start = DateTime.Now.AddSeconds(-1);
 					Func<bool> l_Printed = () => Directory.GetFiles(l_strPdfDir).Any(p => File.GetLastWriteTime(p) >= l_Start);
+					Ui.WhenShown(f => f.Text == "Page Setup", f =>
+					{
+						All(f).OfType<RadioButton>().First(r => r.Text == "L&andscape").Checked = true;
+						All(f).OfType<TextBox>().Where(t => t.Parent.Text.StartsWith("Margins")).OrderBy(t => t.Top).ThenBy(t => t.Left).First().Text = "80";
+						All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+					});
+					l_View.m_pMnuImgPrintSetup.PerformClick();
 					Ui.WhenShown(f => f.AcceptButton != null && f.Text.StartsWith("Print"), f => ((Button) f.AcceptButton).PerformClick());
 					l_View.m_pMnuImgPrint.PerformClick();
 					for (int i = 0; i < 300 && !l_Printed(); i++)
 						Ui.Pump(100);
 					Assert.True(l_Printed());
+					string l_strPdf = Directory.GetFiles(l_strPdfDir).First(p => File.GetLastWriteTime(p) >= l_Start);
+					for (int i = 0; i < 50 && !File.ReadAllText(l_strPdf).Contains("%%EOF"); i++)
+						Ui.Pump(100);
+					System.Text.RegularExpressions.Match l_Box = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(l_strPdf), @"/MediaBox \[0 0 (\d+) (\d+)\]");
+					Assert.True(int.Parse(l_Box.Groups[1].Value) > int.Parse(l_Box.Groups[2].Value));
 
+					System.Drawing.Printing.PageSettings l_Page = null;
 					Ui.WhenShown(f => f is PrintPreviewDialog, f =>
 					{
 						Ui.Pump(300);
-						Assert.Equal(1, ((PrintPreviewControl) f.Controls.OfType<PrintPreviewControl>().Single()).Document != null ? 1 : 0);
+						l_Page = f.Controls.OfType<PrintPreviewControl>().Single().Document.DefaultPageSettings;
 						f.Close();
 					});
 					l_View.m_pMnuImgPrintPreview.PerformClick();
+					Assert.True(l_Page.PaperSize.Width > l_Page.PaperSize.Height);
+					Assert.InRange(l_Page.Margins.Left, 314, 315);
 				}
 			});
 		}
