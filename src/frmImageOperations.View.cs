@@ -235,6 +235,7 @@ namespace VisualXpress
 			m_ZoomedImage.BackgroundImage = m_pZoomedTempBitmap;
 			m_ZoomedImage.Location = f_pPicBox.PointToScreen(new Point(e.X + 16, e.Y + 16));
 			m_ZoomedImage.Invalidate();
+			f_pPicBox.FindForm().Focus();
 		}
 		#endregion
 
@@ -251,6 +252,7 @@ namespace VisualXpress
 			frmFullScrnForm.BackColor = Color.Black;
 			frmFullScrnForm.FormBorderStyle = FormBorderStyle.None;
 			frmFullScrnForm.WindowState = FormWindowState.Maximized;
+			frmFullScrnForm.StartPosition = FormStartPosition.Manual;
 			frmFullScrnForm.Bounds = Screen.PrimaryScreen.Bounds;
 			frmFullScrnForm.KeyPreview = true;
 			frmFullScrnForm.KeyDown += new KeyEventHandler(this.frmFullScrnForm_KeyDown);
@@ -269,10 +271,20 @@ namespace VisualXpress
 			FullScreenOnSpotStatus(spotMagnifyStatus);
 			m_pobjFullScreenFrm.m_objBtExitFullScreen.Click += new System.EventHandler(this.m_objBtExitFullScreen_Click);
 			m_pobjFullScreenFrm.KeyDown += new KeyEventHandler(this.FullScreenMenuOption_KeyDown);
+			frmFullScrnForm.Closed += new System.EventHandler(this.frmFullScrnForm_Closed);
 			frmFullScrnForm.Show();
-			frmFullScrnForm.Focus();
-			m_pobjFullScreenFrm.Location = new Point(Screen.PrimaryScreen.Bounds.Right - m_pobjFullScreenFrm.Width - 8, 8);
 			m_pobjFullScreenFrm.Show(frmFullScrnForm);
+			m_pobjFullScreenFrm.ClientSize = new Size(m_pobjFullScreenFrm.m_objBtExitFullScreen.Width, m_pobjFullScreenFrm.m_objBtExitFullScreen.Bottom);
+			m_pobjFullScreenFrm.Location = new Point(Screen.PrimaryScreen.Bounds.Right - m_pobjFullScreenFrm.Width - 8, 8);
+			frmFullScrnForm.Focus();
+		}
+
+		/// <summary>
+		/// Gives the keyboard back to the view when full screen ends.
+		/// </summary>
+		private void frmFullScrnForm_Closed(object sender, System.EventArgs e)
+		{
+			MdiParent.Activate();
 		}
 		#endregion
 

@@ -2022,7 +2022,7 @@ namespace VisualXpress
             }
             else
             {
-                if (e.Alt == true && e.KeyValue == (short)System.Windows.Forms.Keys.F4)
+                if (e.Alt == true && e.KeyCode == System.Windows.Forms.Keys.F4)
                 {
                     // Alt+F4 closes full screen without copying the spot-magnify state back,
                     // unlike F6 and Escape.

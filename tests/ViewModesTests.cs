@@ -64,6 +64,10 @@ namespace VisualXpress.Tests
 					Form l_FullScreen = l_View.frmFullScrnForm;
 					PictureBox l_TempPicBox = Ui.Get<PictureBox>(l_View, "tempPicBox");
 					Assert.True(l_FullScreen.Visible);
+					Assert.True(l_FullScreen.Focused);
+					Assert.Equal(Point.Empty, l_FullScreen.Location);
+					Assert.True(Screen.PrimaryScreen.Bounds.Contains(l_View.pobjFullScn.Bounds));
+					Assert.True(l_View.pobjFullScn.ClientRectangle.Contains(l_View.pobjFullScn.m_objBtExitFullScreen.Bounds));
 					Assert.Equal(200, l_TempPicBox.Image.Width);
 					Ui.Raise(l_TempPicBox, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 					Ui.Raise(l_TempPicBox, "OnClick", EventArgs.Empty);
@@ -71,8 +75,13 @@ namespace VisualXpress.Tests
 
 					l_View.pobjFullScn.m_objbtSpoyMagnify.Checked = true;
 					Assert.True(l_View.pobjFullScn.CurrentSpotMagnifyState);
+					Ui.Raise(l_TempPicBox, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+					Ui.Raise(l_TempPicBox, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+					Ui.Pump(100);
+					Assert.True(l_FullScreen.Focused);
 					Ui.Raise(l_FullScreen, "OnKeyDown", new KeyEventArgs(Keys.Escape));
 					Ui.Pump(100);
+					Assert.True(l_View.ContainsFocus);
 					Assert.False(l_FullScreen.Visible);
 					Assert.Null(l_View.pobjFullScn);
 					Assert.True(l_Main.m_TBSpotMagnify.Pushed);
@@ -81,6 +90,9 @@ namespace VisualXpress.Tests
 					Ui.Raise(l_View, "OnKeyDown", new KeyEventArgs(Keys.F6));
 					Assert.True(l_View.pobjFullScn.m_objbtSpoyMagnify.Checked);
 					l_View.pobjFullScn.m_objBtExitFullScreen.PerformClick();
+					Assert.False(l_View.frmFullScrnForm.Visible);
+					Ui.Raise(l_View, "OnKeyDown", new KeyEventArgs(Keys.F6));
+					Ui.Raise(l_View.frmFullScrnForm, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.F4));
 					Assert.False(l_View.frmFullScrnForm.Visible);
 				}
 			});
