@@ -161,6 +161,7 @@ namespace VisualXpress
 			// 
 			this.m_cbFileFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbFileFormat.Items.AddRange(new object[] { "BMP", "JPEG" });
+			this.m_cbFileFormat.SelectedIndex = 0;
 			this.m_cbFileFormat.Location = new System.Drawing.Point(500, 5);
 			this.m_cbFileFormat.Size = new System.Drawing.Size(72, 21);
 			this.m_cbFileFormat.SelectedIndexChanged += new System.EventHandler(this.m_cbFileFormat_SelectedIndexChanged);
@@ -181,7 +182,6 @@ namespace VisualXpress
 			this.Load += new System.EventHandler(this.frmApplicationWindow_Load);
 			this.ResumeLayout(false);
 			this.m_cbCommPort.SelectedIndex = 0;
-			this.m_cbFileFormat.SelectedIndex = 0;
 		}
 		#endregion
 	}

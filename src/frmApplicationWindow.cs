@@ -160,6 +160,7 @@ namespace VisualXpress
 		private void m_cbFileFormat_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			m_bIsJPEGFileFormat = (1 == m_cbFileFormat.SelectedIndex);
+			m_pFrmImaging.InvokeUpdateImage();
 		}
 		#endregion
 

@@ -458,6 +458,14 @@ namespace VisualXpress
 			m_pLblGain.Text = GetGainValFromSlider().ToString();
 		}
 
+		/// <summary>
+		/// Processes the baseline again with the current settings, as BMP or JPEG.
+		/// </summary>
+		public void InvokeUpdateImage()
+		{
+			UpdateImage(m_ImgAttributes);
+		}
+
 		private void m_pTbrImgQuality_ValueChanged(object sender, System.EventArgs e)
 		{
 			m_pLblQualityPer.Text = m_pTbrImgQuality.Value + " %";

@@ -67,9 +67,14 @@ namespace VisualXpress.Tests
 					l_View.m_pTbrImgQuality.Value = 5;
 					Assert.NotEqual(l_strCompressed, l_View.m_pLblCompressed.Text);
 					Assert.Equal(l_Plain, Shown(l_View));
-					Ui.Get<System.Windows.Forms.ComboBox>(l_Main, "m_cbFileFormat").SelectedIndex = 1;
+					System.Windows.Forms.ComboBox l_Format = Ui.Get<System.Windows.Forms.ComboBox>(l_Main, "m_cbFileFormat");
+					l_Format.SelectedIndex = 1;
+					byte[] l_Jpeg = Shown(l_View);
+					Assert.NotEqual(l_Plain, l_Jpeg);
 					l_View.m_pBtnIncreament.PerformClick();
-					Assert.NotEqual(l_Plain, Shown(l_View));
+					Assert.NotEqual(l_Jpeg, Shown(l_View));
+					l_Format.SelectedIndex = 0;
+					Assert.Equal(l_Plain, Shown(l_View));
 				}
 			});
 		}
