@@ -34,7 +34,8 @@ namespace VisualXpress
 		public void ImagePreview(Image f_pImage)
 		{
 			m_pImage = f_pImage;
-			// Mono's preview draws every page upright: a landscape page goes to it as an upright page of the turned paper.
+			// Mono's preview draws every page upright: a landscape page goes to it as an upright
+			// page of the turned paper.
 			if (m_pPrintDocument.DefaultPageSettings.Landscape)
 			{
 				PageSettings l_pPageSettings = (PageSettings) m_pPrintDocument.DefaultPageSettings.Clone();
