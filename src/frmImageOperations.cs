@@ -2242,7 +2242,7 @@ namespace VisualXpress
 			}
 			else
 			{
-				if(e.KeyValue == (Int16)System.Windows.Forms.Keys.Tab && e.Shift == pFocus)
+				if(e.KeyCode == System.Windows.Forms.Keys.Tab && e.Shift == pFocus)
 				{
 					if(null != m_pchkImgAutoFitImg)
 					{

@@ -155,6 +155,9 @@ namespace VisualXpress.Tests
 					Assert.True(l_View.m_ptbCtrlImageOps.Focused);
 					Ui.Raise(l_View.m_ptbCtrlImageOps, "OnKeyUp", new KeyEventArgs(Keys.Tab));
 					Assert.False(l_View.m_ptbCtrlImageOps.Focused);
+					// Shift+Tab focuses the main window's Auto Fit box.
+					Ui.Raise(l_View.m_ptbCtrlImageOps, "OnKeyUp", new KeyEventArgs(Keys.Shift | Keys.Tab));
+					Assert.True(l_Main.CheckAutoFitBoxHandel.Focused);
 
 				}
 			});
