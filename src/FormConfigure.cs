@@ -225,7 +225,9 @@ namespace VisualXpress
 			Font f = new Font(strFontName, nPoints * 4);
 			SizeF pSize;
 			// Measured on a throwaway button's graphics, so no handle of this form is needed.
-			pSize = (new Button()).CreateGraphics().MeasureString(str,f);
+			using (Button l_Button = new Button())
+			using (Graphics l_Graphics = l_Button.CreateGraphics())
+				pSize = l_Graphics.MeasureString(str,f);
 			f.Dispose();
 			return MfxPixelsToDialogUnits(ref pSize, nPoints, strFontName);
 		}
@@ -383,6 +385,7 @@ namespace VisualXpress
 						nMaxLength = nLength;
 					}
 				}
+				dc.Dispose();
 				if ((pComboBox.Items.Count > 0))
 				{
 					strCurrentValue = f_pSetting.GetCurrentValue(Device);
