@@ -18,7 +18,7 @@ namespace VisualXpress
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Dispose(false);
+			Dispose(true);
 		}
 	}
 }

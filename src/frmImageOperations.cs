@@ -97,7 +97,7 @@ namespace VisualXpress
 		}
 
 		public bool m_bIsTakenFromDevice;
-		public bool m_bTestCycle;
+		public volatile bool m_bTestCycle;
 		public bool m_bIsIniLoaded;
 		public System.Threading.ThreadStart m_pDelThreadCycleCode;
 		public System.Threading.Thread m_pThreadTestCycle;
@@ -608,6 +608,7 @@ namespace VisualXpress
 				Bitmap l_Bmp = new Bitmap(m_pPicImageView.Image.Width, m_pPicImageView.Image.Height);
 				Graphics l_newGraph = Graphics.FromImage(l_Bmp);
 				l_newGraph.DrawImage(m_pPicImageView.Image, 0, 0);
+				l_newGraph.Dispose();
 				return l_Bmp;
 			}
 		}
@@ -821,13 +822,15 @@ namespace VisualXpress
 
 		public void ShowProcessedImage(string f_pStrFileName)
 		{
+			FileStream l_pFileStream = null;
+			Bitmap l_Bmp = null;
 			try
 			{
 				// The clones are taken before the stream is closed, because a Bitmap built from a
 				// stream needs that stream for its whole life.
-				FileStream l_pFileStream = new FileStream(f_pStrFileName, FileMode.Open);
+				l_pFileStream = new FileStream(f_pStrFileName, FileMode.Open);
 
-				Bitmap l_Bmp = new Bitmap(l_pFileStream);
+				l_Bmp = new Bitmap(l_pFileStream);
 
 				m_pPicImageView.Image = l_Bmp.Clone() as Bitmap;
 
@@ -859,6 +862,13 @@ namespace VisualXpress
 				m_pBtnCaptureProcess.Enabled = true;
 				m_pBtnCaptureImage.Enabled = true;
 
+			}
+			finally
+			{
+				if (null != l_Bmp)
+					l_Bmp.Dispose();
+				if (null != l_pFileStream)
+					l_pFileStream.Close();
 			}
 		}
 
@@ -1178,6 +1188,7 @@ namespace VisualXpress
 					{
 					m_nInitialImageSize = m_pBitmapProcessed.Width;
 					m_nInitialImageHeight = m_pBitmapProcessed.Height;
+					m_pBitmapProcessed.Dispose();
 					}
 
 					// Cleared here and not set again in this method, so the resize block further
@@ -1240,8 +1251,9 @@ namespace VisualXpress
 					WriteZoomPercentToSatusBar();
 					m_pPicProcessedImageView.Invalidate();
 				}
-				catch(Exception)
+				catch(Exception exc)
 				{
+					MessageBox.Show(exc.Message.ToString());
 					m_pBtnCaptureProcess.Enabled = true;
 					m_pBtnCaptureImage.Enabled = true;
 				}
@@ -1308,6 +1320,8 @@ namespace VisualXpress
 				// Processing always starts from a clone of the unprocessed m_pBaseBitmap, so new
 				// settings replace earlier ones instead of stacking on them. With no baseline
 				// loaded, Clone throws and the empty catch leaves the view as it was.
+				if (null != m_pTempBitmap)
+					m_pTempBitmap.Dispose();
 				m_pTempBitmap = m_pBaseBitmap;
 
 				m_pTempBitmap = m_pTempBitmap.Clone() as Bitmap;
@@ -1322,7 +1336,9 @@ namespace VisualXpress
                     bIsJPEGFormat = IsJPEGFileFormat();
 					CImageProcessing l_pImgProcessObj = new CImageProcessing();
 					CImageProcessing.ImageSettingAttribute l_Attributes = f_ImgAttributes;
+					Bitmap l_BitmapClone = m_pTempBitmap;
 					m_pTempBitmap = l_pImgProcessObj.ApplyImageSettings(m_pTempBitmap, l_Attributes , bIsJPEGFormat);
+					l_BitmapClone.Dispose();
 					
 					l_BitmapTemp = null;
 
@@ -1399,7 +1415,6 @@ namespace VisualXpress
 
 			l_nIndex = 0;
 			l_nImageProcCodes = 0;
-			m_bTestCycle = true;
 			// Folds the selected test codes into one bitmask. m_nNumTestCycle must not exceed the
 			// five slots of m_nCycleTest, or this read goes past the array.
 			for (int i = 0; i < m_nNumTestCycle; i++)
@@ -1672,13 +1687,21 @@ namespace VisualXpress
 				{
 					l_Bmp = (Bitmap) l_Bitmap.Clone();
 					// The native format is produced from a temporary BMP. GetTempFileName creates
-					// that file, and it is deleted after SaveToKimImage returns.
+					// that file, and it is deleted once SaveToKimImage is done, even when it fails.
 					string strTemp = Path.GetTempFileName();
-					l_Bmp.Save(strTemp, System.Drawing.Imaging.ImageFormat.Bmp);
-					CImageProcessing img = new CImageProcessing();
-					img.SaveToKimImage(strTemp, f_pStrFileName);
-					File.Delete(strTemp);
+					try
+					{
+						l_Bmp.Save(strTemp, System.Drawing.Imaging.ImageFormat.Bmp);
+						CImageProcessing img = new CImageProcessing();
+						img.SaveToKimImage(strTemp, f_pStrFileName);
+					}
+					finally
+					{
+						File.Delete(strTemp);
+						l_Bmp.Dispose();
+					}
 				}
+				l_bit.Dispose();
 
 				m_bIsImageSaved = true;
 
@@ -1706,6 +1729,7 @@ namespace VisualXpress
 					if (l_pstrProcessedImgPath.Length > 2)
 					{
 						SetMainApplicationHeader(m_pProcessedTab.Text + l_pstrProcessedImgPath);
+						l_pstrProcessedImgPath = f_pStrFileName;
 					}
 					else
 					{
@@ -1942,7 +1966,7 @@ namespace VisualXpress
 					l_nHt = m_pPicImageView.Image.Height;
 				}
 
-				if (System.Windows.Forms.Cursors.Default == m_pPicProcessedImageView.Cursor)
+				if (System.Windows.Forms.Cursors.Default == m_pPicImageView.Cursor)
 				{
 					l_frmParent = this.MdiParent as frmApplicationWindow;
 					if (null != l_frmParent)
@@ -1995,7 +2019,7 @@ namespace VisualXpress
 		{
 
 			// The coordinate text is cleared on leave unless processing has set the wait cursor.
-			if (System.Windows.Forms.Cursors.WaitCursor != m_pPicProcessedImageView.Cursor)
+			if (System.Windows.Forms.Cursors.WaitCursor != m_pPicImageView.Cursor)
 			{
 				frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
 				l_frmParent.m_panel2.Text = " ";
@@ -2258,7 +2282,7 @@ namespace VisualXpress
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Dispose(false);
+			Dispose(true);
 		}
 
 		public enum ImageMode
