@@ -9,7 +9,7 @@ namespace VisualXpress
 	/// Prints an image, or shows its print preview, on one page: the image at the top left of the
 	/// margins, shrunk to fit them when larger.
 	/// </summary>
-	public class CPrintOptions
+	public class CPrintOptions : IDisposable
 	{
 		internal PrintDocument m_pPrintDocument = new PrintDocument();
 		Image m_pImage;
@@ -55,9 +55,8 @@ namespace VisualXpress
 			e.Graphics.DrawImage(m_pImage, l_Margins.Left, l_Margins.Top, m_pImage.Width * l_fScale, m_pImage.Height * l_fScale);
 		}
 
-		public void __dtor()
+		public void Dispose()
 		{
-			System.GC.SuppressFinalize(this);
 			m_pPrintDocument.Dispose();
 		}
 	}

@@ -14,11 +14,5 @@ namespace VisualXpress
 			if (null != this.Owner)
 				this.Owner.Focus();
 		}
-
-		public void __dtor()
-		{
-			System.GC.SuppressFinalize(this);
-			Dispose(true);
-		}
 	}
 }

@@ -30,7 +30,7 @@ namespace VisualXpress
 		{
 			CPrintOptions l_CprintOptions = new CPrintOptions();
 			l_CprintOptions.PrintImage(m_pImage);
-			l_CprintOptions.__dtor();
+			l_CprintOptions.Dispose();
 		}
 	}
 }

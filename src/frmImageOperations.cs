@@ -476,7 +476,7 @@ namespace VisualXpress
 				frmFullScrnForm.Close();
 				if (null != m_pobjFullScreenFrm)
 				{
-					m_pobjFullScreenFrm.__dtor();
+					m_pobjFullScreenFrm.Dispose();
 					m_pobjFullScreenFrm = null;
 				}
 			}
@@ -1022,14 +1022,14 @@ namespace VisualXpress
 			CPrintOptions l_CprintOptions = new CPrintOptions();
 			l_CprintOptions.m_pPrintDocument.DefaultPageSettings = m_pPrintDocument.DefaultPageSettings;
 			l_CprintOptions.PrintImage(m_pPicImageView.Image);
-			l_CprintOptions.__dtor();
+			l_CprintOptions.Dispose();
 		}
 		private void mnuImgPrintPreview_Click(System.Object sender, System.EventArgs e)
  		{
 			CPrintOptions l_CprintOptions = new CPrintOptions();
 			l_CprintOptions.m_pPrintDocument.DefaultPageSettings = m_pPrintDocument.DefaultPageSettings;
 			l_CprintOptions.ImagePreview(m_pPicImageView.Image);
-			l_CprintOptions.__dtor();		
+			l_CprintOptions.Dispose();		
 		}
 		private void printDoc_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
@@ -2054,7 +2054,7 @@ namespace VisualXpress
                     frmFullScrnForm.Close();
                     if (null != m_pobjFullScreenFrm)
                     {
-                        m_pobjFullScreenFrm.__dtor();
+                        m_pobjFullScreenFrm.Dispose();
                         m_pobjFullScreenFrm = null;
                     }
                 }
@@ -2277,12 +2277,6 @@ namespace VisualXpress
 					}
 				}
 			}
-		}
-
-		public void __dtor()
-		{
-			System.GC.SuppressFinalize(this);
-			Dispose(true);
 		}
 
 		public enum ImageMode
