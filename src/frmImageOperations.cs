@@ -484,14 +484,10 @@ namespace VisualXpress
 
 		public bool SpotMagnifyStatus 
 		{
-			// The U1 attributes describe the bool as one byte for interop callers. Managed callers
-			// see an ordinary bool.
-			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
 				spotMagnifyStatus = value;
 			}   
-			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
 				return spotMagnifyStatus;
@@ -782,12 +778,10 @@ namespace VisualXpress
 		}
 		public bool DocFilterChkState 
 		{
-			[param: MarshalAs(UnmanagedType.U1)]
 			set 
 			{
 				m_pChkDocFilter.Checked = value;
 			}
-			[return: MarshalAs(UnmanagedType.U1)]
 			get 
 			{
 				return m_pChkDocFilter.Checked;
@@ -795,12 +789,10 @@ namespace VisualXpress
 		}
 		public bool EdgeSharpChkState 
 		{
-			[param: MarshalAs(UnmanagedType.U1)]
 			set 
 			{
 				m_pChkEdgeSharp.Checked = value;
 			}
-			[return: MarshalAs(UnmanagedType.U1)]
 			get 
 			{
 				return m_pChkEdgeSharp.Checked;
@@ -808,12 +800,10 @@ namespace VisualXpress
 		}
 		public bool GammCorrectionChkState 
 		{
-			[param: MarshalAs(UnmanagedType.U1)]
 			set 
 			{
 				m_pChkGammCorrection.Checked = value;
 			}
-			[return: MarshalAs(UnmanagedType.U1)]
 			get 
 			{
 				return m_pChkGammCorrection.Checked;
