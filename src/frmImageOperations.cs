@@ -351,11 +351,10 @@ namespace VisualXpress
 
         private void UpdateSpotMagniftCurrState() 
 		{
-            bool pOne = true;
 			// Requires m_pobjFullScreenFrm to be set. The caller in pnlProcessedTemp_MouseDown
 			// checks it first.
 			m_bMagnifyState = m_pobjFullScreenFrm.CurrentSpotMagnifyState;
-            if (m_bMagnifyState == pOne)
+            if (m_bMagnifyState)
 			{
 				spotMagnifyStatus = true;
 			}
@@ -388,7 +387,6 @@ namespace VisualXpress
 		public void AdjustSizeOfOpenImage() 
 		{
            
-            bool pIsSuccess = true;
 			int iHtC, iWidC;
 
 			if (m_pPnlImageView != null && m_pPicImageView != null)
@@ -401,7 +399,7 @@ namespace VisualXpress
 				m_nBaseImageViewheight = m_pPicImageView.Height;
 				// Auto-fit shrinks the image to the view. Otherwise the box takes the image's
 				// natural size.
-				if (pIsSuccess == m_bAutoFit)
+				if (m_bAutoFit)
 				{
 					ShrinkImage();
 				}
@@ -443,7 +441,6 @@ namespace VisualXpress
 		
 		void ExitFullScreenMode()
 		{
-			bool pIsSuccess = true;
 			m_MovingLine = MovingLine.None;
             if (null != frmFullScrnForm && !frmFullScrnForm.IsDisposed)
 			{
@@ -456,7 +453,7 @@ namespace VisualXpress
 				frmApplicationWindow l_FrmMdiParetnt = MdiParent as frmApplicationWindow;
                 if (null != l_FrmMdiParetnt)
 				{
-					if (pIsSuccess == l_BoolMgifyState)
+					if (l_BoolMgifyState)
 					{
 						l_FrmMdiParetnt.m_TBSpotMagnify.ImageIndex = 18;
 						l_FrmMdiParetnt.m_TBSpotMagnify.Pushed = true;
@@ -1028,7 +1025,6 @@ namespace VisualXpress
 
 		public unsafe void ShowBaselineImage(CDibDoc* f_pDibDoc, string f_pStrFileName)
 		{
-			bool pIsSuccess = true;
 			m_bImageCaptured = true;
 			Bitmap l_Bmp;
 			int iWid, iHt;
@@ -1057,7 +1053,7 @@ namespace VisualXpress
 
 					// Only a baseline capture outside snapshot mode is handled here. Everything
 					// else is shown through ShowProcessedImage.
-					if (pIsSuccess == m_bIsBaseline && false == m_bIsSnapShot)
+					if (m_bIsBaseline && false == m_bIsSnapShot)
 					{
 						m_strBaseFile = f_pStrFileName;
 						// The file is loaded into three separate bitmaps. m_pBaseBitmap stays
@@ -1251,11 +1247,10 @@ namespace VisualXpress
 		}
 		public void pnlImageView_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			bool l_bIsSpotMagnify = true;
 			m_MouseState = MouseState.MouseUp;
 			m_MovingLine = MovingLine.None;
 
-			if (true == l_bIsSpotMagnify && spotMagnifyStatus)
+			if (spotMagnifyStatus)
 			{
 				m_ZoomedImage.Hide();
 			}
@@ -1269,23 +1264,21 @@ namespace VisualXpress
 		}
 		public void pnlProcessedImageView_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			bool l_bIsSpotMagnify = true;
 			m_MouseState = MouseState.MouseUp;
 			m_MovingLine = MovingLine.None;
 
-			if (true == l_bIsSpotMagnify && spotMagnifyStatus)
+			if (spotMagnifyStatus)
 			{
 				m_ZoomedImage.Hide();
 			}
 		}
 		public void pnlImageView_MouseLeave(System.Object sender, System.EventArgs e)
 		{
-			bool l_bIsSpotMagnify = true;
 			RefreshMouseCoordinate();
 			m_MouseState = MouseState.MouseUp;
 			m_MovingLine = MovingLine.None;
 
-			if (true == l_bIsSpotMagnify && MouseState.MouseUp == m_MouseState && spotMagnifyStatus)
+			if (MouseState.MouseUp == m_MouseState && spotMagnifyStatus)
 			{
 				m_ZoomedImage.Hide();
 			}
@@ -1301,10 +1294,9 @@ namespace VisualXpress
 		
 		private void UpdateImage(CImageProcessing.ImageSettingAttribute f_ImgAttributes)
 		{
-			bool pIsSuccess = true;
 			try
 			{
-				if (null == m_pBitmapOriginal && pIsSuccess == m_bBaselineImage)
+				if (null == m_pBitmapOriginal && m_bBaselineImage)
 					m_pBitmapOriginal = m_pPicImageView.Image as Bitmap;
 
 				// Processing always starts from a clone of the unprocessed m_pBaseBitmap, so new
@@ -1332,7 +1324,7 @@ namespace VisualXpress
 					
 					l_BitmapTemp = null;
 
-					if (pIsSuccess == m_bBaselineImage)
+					if (m_bBaselineImage)
 					{
 						if (m_pPicImageView.Image != null)
 						{
@@ -1400,7 +1392,6 @@ namespace VisualXpress
 		/// </summary>
 		private void TestCycleThread()
 		{
-			bool l_bTestCycle = true;
 			int l_nIndex, l_nImageProcCodes;
 
 			l_nIndex = 0;
@@ -1438,7 +1429,7 @@ namespace VisualXpress
 				}
 
 			}
-			while (l_bTestCycle == m_bTestCycle);
+			while (m_bTestCycle);
 			
 			
 		}
@@ -1461,7 +1452,6 @@ namespace VisualXpress
 		}
 		public void m_pBtnStop_Click()
 		{
-			bool l_bTrue = true;
 			m_pBtnStop.Enabled = false;
 			m_pBtnPlay.Enabled = true;
 			m_pBtnPause.Enabled = false;
@@ -1472,7 +1462,7 @@ namespace VisualXpress
 					// The flag is cleared before the thread is resumed, so the thread leaves its
 					// loop at the next check instead of starting another step.
 					m_bTestCycle = false;
-					if(m_pIsThreadSuspend == l_bTrue)
+					if(m_pIsThreadSuspend)
 					{
 						m_pIsThreadSuspend = false;
 						// A suspended thread never reaches its loop check, so it must be resumed
@@ -1490,13 +1480,11 @@ namespace VisualXpress
 
 		private void EnableDisableProcessingControl(bool f_bSetValue)
 		{
-			bool l_bTrue = true;
-
 			m_pChkEdgeSharp.Enabled = f_bSetValue;
 			m_pChkDocFilter.Enabled = f_bSetValue;
 			m_pChkGammCorrection.Enabled = f_bSetValue;
 			m_pChkHistogramst.Enabled = f_bSetValue;
-			if(f_bSetValue == l_bTrue)
+			if(f_bSetValue)
 			{
 			m_pLblHistogramTest.Text = " ";
 			m_pLblGammaTest.Text = " ";
@@ -1855,7 +1843,6 @@ namespace VisualXpress
 		private void m_pPicProcessedImageView_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			
-            bool pIsSuccess = true;
 			frmApplicationWindow l_frmParent;
 
 			int l_nValX, l_nValY;
@@ -1864,7 +1851,7 @@ namespace VisualXpress
 			m_tempbitmap = m_Img as Bitmap;
 			// Coordinates are tracked only while a capture button is enabled or
 			// Module.g_bDeviceStatus is false.
-			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || pIsSuccess != Module.g_bDeviceStatus)
+			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || !Module.g_bDeviceStatus)
 			{
 				if (m_pPicProcessedImageView != null && m_pPicProcessedImageView.Image != null)
 				{
@@ -1937,15 +1924,13 @@ namespace VisualXpress
 		
 		private void m_pPicImageView_MouseMove(System.Object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			bool pIsSuccess = true;
-
 			frmApplicationWindow l_frmParent;
 			int l_nValX, l_nValY;
 			Point l_MousePoint;
 			int l_nHt = 0, l_nWid = 0;
 			m_Img = m_pPicImageView.Image;
 			m_tempbitmap = m_Img as Bitmap;
-			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || pIsSuccess != Module.g_bDeviceStatus)
+			if (m_pBtnCaptureImage.Enabled == true || m_pBtnCaptureProcess.Enabled == true || !Module.g_bDeviceStatus)
 			{
 
 
@@ -2077,15 +2062,13 @@ namespace VisualXpress
 
 		void ZoomInZoomOutTempPnl(System.Windows.Forms.PictureBox picBox)
 		{
-            bool IsSuccess = true;
-
 			if (false == m_bIsPreviewModeOn)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
 				ChangeTempPictureBoxSize(picBox);
 
-				if (IsSuccess == m_bBaselineImage)
+				if (m_bBaselineImage)
 				{
 					CImageProcessing.ImageSettingAttribute l_Attributes = m_ImgAttributes;
 					UpdateImage(l_Attributes);
@@ -2230,7 +2213,6 @@ namespace VisualXpress
 
 		private void m_ptbCtrlImageOps_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			bool pFocus = true;
 			if(e.KeyValue == (Int16)System.Windows.Forms.Keys.Tab && e.Shift != true)
 			{
 				if(null != m_pnlLeftDockBar)
@@ -2256,7 +2238,7 @@ namespace VisualXpress
 			}
 			else
 			{
-				if(e.KeyCode == System.Windows.Forms.Keys.Tab && e.Shift == pFocus)
+				if(e.KeyCode == System.Windows.Forms.Keys.Tab && e.Shift)
 				{
 					if(null != m_pchkImgAutoFitImg)
 					{
