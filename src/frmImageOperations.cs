@@ -497,31 +497,31 @@ namespace VisualXpress
 			// NullReferenceException if there is no parent. The setters further down that use 'as'
 			// do nothing in that case instead.
 			frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
-			hComboHandle = (System.Windows.Forms.ComboBox) l_frmParent.ComboHandel;
+			hComboHandle = l_frmParent.ComboHandel;
 		}
 
 		private void SetPortSettingWinHandle()
 		{
 			frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
-			m_pnlPortSettings = (System.Windows.Forms.Panel) l_frmParent.PortSettingWinHandel;
+			m_pnlPortSettings = l_frmParent.PortSettingWinHandel;
 		}
 
 		private void SetToolBarHandle()
 		{
 			frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
-			m_TBScn = (System.Windows.Forms.ToolBar) l_frmParent.ToolBarHandel;
+			m_TBScn = l_frmParent.ToolBarHandel;
 		}
 
 		private void SetLeftDockBarWinHandle()
 		{
 			frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
-			m_pnlLeftDockBar = (System.Windows.Forms.Panel) l_frmParent.LeftDockBarWinHandel;
+			m_pnlLeftDockBar = l_frmParent.LeftDockBarWinHandel;
 		}
 
 		private void SetImageSettingsWinHandle()
 		{
 			frmApplicationWindow l_frmParent = (frmApplicationWindow) this.MdiParent;
-			m_pImageSettingsWin = (System.Windows.Forms.Panel) l_frmParent.ImageSettingsWinHandel;
+			m_pImageSettingsWin = l_frmParent.ImageSettingsWinHandel;
 		}
 
 		private void SetTreeViewLftDisplayHandle()
@@ -529,7 +529,7 @@ namespace VisualXpress
             frmApplicationWindow l_frmParent = this.MdiParent as frmApplicationWindow;
 			if (null != l_frmParent)
 			{
-				m_trvLeftDisplay = (System.Windows.Forms.TreeView) l_frmParent.TreeViewLftDisplayHandle;
+				m_trvLeftDisplay = l_frmParent.TreeViewLftDisplayHandle;
 			}
 		}
 
@@ -538,7 +538,7 @@ namespace VisualXpress
 			frmApplicationWindow l_frmParent = this.MdiParent as frmApplicationWindow;
 			if (null != l_frmParent)
 			{
-				m_pchkImgAutoFitImg = (System.Windows.Forms.CheckBox) l_frmParent.CheckAutoFitBoxHandel;
+				m_pchkImgAutoFitImg = l_frmParent.CheckAutoFitBoxHandel;
 			}
 		}
 
@@ -576,8 +576,7 @@ namespace VisualXpress
 
 		public void InvokeDisplayCompressSize()
 		{
-			CImageProcessing.ImageSettingAttribute l_SetAttrib = m_ImgAttributes;
-			DisplayCompressSize(l_SetAttrib);
+			DisplayCompressSize(m_ImgAttributes);
 		}
 
 		public string FileExt 
@@ -844,8 +843,8 @@ namespace VisualXpress
 
 				// On failure both capture buttons are re-enabled so that another capture can be
 				// started.
-				MessageBox.Show(exc.StackTrace.ToString());
-				MessageBox.Show(exc.Message.ToString());
+				MessageBox.Show(exc.StackTrace);
+				MessageBox.Show(exc.Message);
 				m_pBtnCaptureProcess.Enabled = true;
 				m_pBtnCaptureImage.Enabled = true;
 
@@ -868,8 +867,7 @@ namespace VisualXpress
 		{
 			m_ImgAttributes.bHistogram = m_pChkHistogram.Checked;
 			m_ImgAttributes.bHistogramStretch = m_pChkHistogramst.Checked;
-			CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-			UpdateImage(ImgAtrb);
+			UpdateImage(m_ImgAttributes);
 
 			// Play needs at least one of document filter, edge sharpening, gamma correction or
 			// histogram stretch to cycle through. Plain histogram does not count.
@@ -889,8 +887,7 @@ namespace VisualXpress
 		{
 
 			m_ImgAttributes.bFlipImage = m_pChkFlipImage.Checked;
-			CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-			UpdateImage(ImgAtrb);
+			UpdateImage(m_ImgAttributes);
 		}
 		bool DocFilterState()
 		{
@@ -926,8 +923,7 @@ namespace VisualXpress
 				m_pBtnPlay.Enabled = true;
 			}
 
-			CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-			UpdateImage(ImgAtrb);
+			UpdateImage(m_ImgAttributes);
 		}
 
 		public void chkGammCorrection_CheckedChanged()
@@ -943,8 +939,7 @@ namespace VisualXpress
 				m_pBtnPlay.Enabled = true;
 			}
 
-			CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-			UpdateImage(ImgAtrb);
+			UpdateImage(m_ImgAttributes);
 		}
 
 		public void chkEdgeSharp_CheckedChanged()
@@ -960,8 +955,7 @@ namespace VisualXpress
 				m_pBtnPlay.Enabled = true;
 			}
 
-			CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-			UpdateImage(ImgAtrb);
+			UpdateImage(m_ImgAttributes);
 		}
 
 		private void mnuImgSettings_Click(System.Object sender, System.EventArgs e)
@@ -1102,12 +1096,10 @@ namespace VisualXpress
 							m_pBitmapBaseLine = m_pPicImageView.Image as Bitmap;
 						}
 
-						CImageProcessing.ImageSettingAttribute l_ImgAtrb = m_ImgAttributes;
-						UpdateImage(l_ImgAtrb);
+						UpdateImage(m_ImgAttributes);
 						SetCropRectangle(m_nMaxImgWidth, m_nMaxImgHeight);
 
-						CImageProcessing.ImageSettingAttribute pObjImgAttr = m_ImgAttributes;
-						DisplayCompressSize(pObjImgAttr);
+						DisplayCompressSize(m_ImgAttributes);
 						m_pPicImageView.Invalidate();
 					}
 					else
@@ -1204,8 +1196,7 @@ namespace VisualXpress
 					m_pProcessBitmapZoom = m_pProcessedBitmapOriginal;
 					m_bIsSnapShot = false;
 
-					CImageProcessing.ImageSettingAttribute ImgAtrb = m_ImgAttributes;
-					UpdateImage(ImgAtrb);
+					UpdateImage(m_ImgAttributes);
 
 					m_pBitmapProcessed = m_pPicProcessedImageView.Image as Bitmap;
 
@@ -1239,7 +1230,7 @@ namespace VisualXpress
 				}
 				catch(Exception exc)
 				{
-					MessageBox.Show(exc.Message.ToString());
+					MessageBox.Show(exc.Message);
 					m_pBtnCaptureProcess.Enabled = true;
 					m_pBtnCaptureImage.Enabled = true;
 				}
@@ -1258,8 +1249,7 @@ namespace VisualXpress
 			// The compressed-size display is refreshed on release only when spot magnify is off.
 			if (false == spotMagnifyStatus)
 			{
-				CImageProcessing.ImageSettingAttribute pImgSettingAttr = m_ImgAttributes;
-				DisplayCompressSize(pImgSettingAttr);
+				DisplayCompressSize(m_ImgAttributes);
 			}
 		}
 		public void pnlProcessedImageView_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
@@ -1317,9 +1307,8 @@ namespace VisualXpress
 					bool bIsJPEGFormat = false;
                     bIsJPEGFormat = IsJPEGFileFormat();
 					CImageProcessing l_pImgProcessObj = new CImageProcessing();
-					CImageProcessing.ImageSettingAttribute l_Attributes = f_ImgAttributes;
 					Bitmap l_BitmapClone = m_pTempBitmap;
-					m_pTempBitmap = l_pImgProcessObj.ApplyImageSettings(m_pTempBitmap, l_Attributes , bIsJPEGFormat);
+					m_pTempBitmap = l_pImgProcessObj.ApplyImageSettings(m_pTempBitmap, f_ImgAttributes , bIsJPEGFormat);
 					l_BitmapClone.Dispose();
 					
 					l_BitmapTemp = null;
@@ -1653,15 +1642,15 @@ namespace VisualXpress
 				l_bit = new Bitmap((Bitmap)l_Bitmap.Clone());
 				// Format codes are the values of this class's ImageFormat enum: 8 is BMP, 6 is
 				// JPEG and 0 is the native format.
-				if (f_nFormat == (short)ImageFormat.BMP_FORMAT)
+				if (f_nFormat == (int)ImageFormat.BMP_FORMAT)
 				{
 					l_bit.Save(f_pStrFileName, System.Drawing.Imaging.ImageFormat.Bmp);
 				}
-				else if (f_nFormat == (short)ImageFormat.JPG_FORMAT)
+				else if (f_nFormat == (int)ImageFormat.JPG_FORMAT)
 				{
-					l_bit.Save((string)f_pStrFileName, System.Drawing.Imaging.ImageFormat.Jpeg);	
+					l_bit.Save(f_pStrFileName, System.Drawing.Imaging.ImageFormat.Jpeg);	
 				}
-				else if (f_nFormat == (short)ImageFormat.KIM_FORMAT)
+				else if (f_nFormat == (int)ImageFormat.KIM_FORMAT)
 				{
 					l_Bmp = (Bitmap) l_Bitmap.Clone();
 					// The native format is produced from a temporary BMP. GetTempFileName creates
@@ -1727,8 +1716,8 @@ namespace VisualXpress
 			}
 			catch(Exception pExp)
 			{
-				MessageBox.Show(pExp.StackTrace.ToString());
-				MessageBox.Show(pExp.Message.ToString());
+				MessageBox.Show(pExp.StackTrace);
+				MessageBox.Show(pExp.Message);
 			}
 		}
 		public void pnlImagingView_Click(System.Object sender, System.EventArgs e)
@@ -1886,8 +1875,7 @@ namespace VisualXpress
 						{
 							if (e.X > 0 && e.Y > 0 && e.X < l_nWid && e.Y < l_nHt)
 							{
-								Color l_color = m_tempbitmap.GetPixel(e.X, e.Y);
-								m_Color = l_color;
+								m_Color = m_tempbitmap.GetPixel(e.X, e.Y);
 								if (null != l_frmParent.m_panel4)
 								{
 									l_frmParent.m_panel4.Width = 190;
@@ -1896,8 +1884,7 @@ namespace VisualXpress
 							}
 							else
 							{
-								Color l_Color = System.Drawing.Color.White;
-								m_Color = l_Color;
+								m_Color = System.Drawing.Color.White;
 								if (null != l_frmParent.m_panel4)
 								{
 									l_frmParent.m_panel4.Width = 190;
@@ -1970,15 +1957,13 @@ namespace VisualXpress
 						{
 							if (e.X > 0 && e.Y > 0 && e.X < l_nWid && e.Y < l_nHt)
 							{
-								Color l_color = m_tempbitmap.GetPixel(e.X, e.Y);
-								m_Color = l_color;
+								m_Color = m_tempbitmap.GetPixel(e.X, e.Y);
 								l_frmParent.m_panel4.Width = 190;
 								l_frmParent.m_panel4.Text = m_Color.ToString();
 							}
 							else
 							{
-								Color l_Color = System.Drawing.Color.White;
-								m_Color = l_Color;
+								m_Color = System.Drawing.Color.White;
 								l_frmParent.m_panel4.Width = 190;
 								l_frmParent.m_panel4.Text = m_Color.ToString();
 								l_frmParent.m_panel2.Text = " ";
@@ -2015,7 +2000,7 @@ namespace VisualXpress
 		
 		private void frmFullScrnForm_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-            if (e.KeyValue == (short)System.Windows.Forms.Keys.F6 || e.KeyValue == (short)System.Windows.Forms.Keys.Escape)
+            if (e.KeyCode == System.Windows.Forms.Keys.F6 || e.KeyCode == System.Windows.Forms.Keys.Escape)
             {
                 ExitFullScreenMode();
             }
@@ -2042,11 +2027,6 @@ namespace VisualXpress
 		
 		private void FullScreenMenuOption_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			bool l_bAlt = e.Alt;
-			if (l_bAlt == true)
-			{
-				int l_iKeyID = e.KeyValue;
-			}
 		}
 
 			//-----------------------------------------------------------------------------
@@ -2070,8 +2050,7 @@ namespace VisualXpress
 
 				if (m_bBaselineImage)
 				{
-					CImageProcessing.ImageSettingAttribute l_Attributes = m_ImgAttributes;
-					UpdateImage(l_Attributes);
+					UpdateImage(m_ImgAttributes);
 				}
 
 				this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -2213,7 +2192,7 @@ namespace VisualXpress
 
 		private void m_ptbCtrlImageOps_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyValue == (Int16)System.Windows.Forms.Keys.Tab && e.Shift != true)
+			if(e.KeyCode == System.Windows.Forms.Keys.Tab && e.Shift != true)
 			{
 				if(null != m_pnlLeftDockBar)
 				{
