@@ -166,7 +166,7 @@ namespace VisualXpress
 									  bool	bBlock)
 		{
 			string strCurrValue;
-			DeviceSetting devSet = (DeviceSetting)Device.m_ObArraySettings[(int)f_nIndex];
+			DeviceSetting devSet = (DeviceSetting)Device.m_ObArraySettings[f_nIndex];
 			
 			// Block fields reserve twenty wide characters, read-only fields fit their current
 			// text, and editable fields fit the digits of the maximum, e.g. m_nMax 255 measures
@@ -293,40 +293,40 @@ namespace VisualXpress
 						
 		public void OnButton_Click(Object sender, System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_BUTTON_CLICK, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_BUTTON_CLICK, e);
 		}		
 
 		#region OnDataFormat_Click Overridden method
 		private void OnDataFormat_Click(Object sender, System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_DATA_WIZARD_CLICK, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_DATA_WIZARD_CLICK, e);
 		}
 		#endregion OnDataFormat_Click Overridden method
 
 		#region OnPriorityWizard_Click Overridden method
 		private void OnPriorityWizard_Click(Object sender, System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_SYMBOLOGY_PRIO_WIZARD_CLICK, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_SYMBOLOGY_PRIO_WIZARD_CLICK, e);
 		}		
 		#endregion OnPriorityWizard_Click Overridden method
 		
 		#region OnControl_Focused Overridden method
 		private void OnControl_Focused(Object sender, System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_TEXT_BOX_FOCUSED, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_TEXT_BOX_FOCUSED, e);
 		}
 		#endregion OnControl_Focused Overridden method
 	
 		#region OnControl_LeftFocus Overridden method
 		private void OnControl_LeftFocus(Object sender,System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_TEXT_BOX_CHANGED, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_TEXT_BOX_CHANGED, e);
 		}
 		#endregion OnControl_LeftFocus Overridden method
 		#region OnComboBox_Changed Accessory Methods
 		private void OnComboBox_Changed(Object sender, System.EventArgs e)
 		{
-			raise_m_pEventHandler(sender, (int)m_configureEvents.EV_COMBOBOX_CHANGED, e);
+			RaiseConfigureFormEvent(sender, (int)m_configureEvents.EV_COMBOBOX_CHANGED, e);
 		}
 		#endregion OnComboBox_Changed Accessory Methods		
 
@@ -444,10 +444,10 @@ namespace VisualXpress
 			return CApplicationSettings.GetStringLiteral(f_pStrLiteralId);
 		}
 
-		protected void raise_m_pEventHandler(Object i1, int i2, System.EventArgs i3) {
+		protected void RaiseConfigureFormEvent(Object sender, int eventIndex, System.EventArgs e) {
 			// When there is no subscriber, events are dropped without notice.
 			if (this.m_pEventHandler != null) {
-				this.m_pEventHandler(i1,i2,i3);
+				this.m_pEventHandler(sender, eventIndex, e);
 			}
 		}
 

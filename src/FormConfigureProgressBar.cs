@@ -63,7 +63,6 @@ namespace VisualXpress
 			set
 			{
 				m_bIsEscPress = value;
-				return;
 			}
 		}
 
@@ -72,7 +71,6 @@ namespace VisualXpress
 			set
 			{
 				base.ControlBox = value;
-				return;
 			}
 		}
 
@@ -81,7 +79,6 @@ namespace VisualXpress
 			set
 			{
 				m_bIsConnectionProcess = value;
-				return;
 			}
 		}
 
@@ -89,7 +86,6 @@ namespace VisualXpress
 		{
 			m_pPrgBar.Minimum = f_nMin;
 			m_pPrgBar.Maximum = f_nMax;
-			return;
 		}
 
 		/// <summary>
@@ -102,7 +98,6 @@ namespace VisualXpress
 				m_pPrgBar.Value = 0;
 
 			m_pPrgBar.Value = f_nStep;
-			return;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -111,7 +106,6 @@ namespace VisualXpress
 				if (this.components != null)
 					this.components.Dispose();
 			base.Dispose(disposing);
-			return;
 		}
 
 		protected void CreateControls(int f_nNumberOfLabels, bool f_bIsMsg)
@@ -121,7 +115,7 @@ namespace VisualXpress
 
 			if (0 < f_nNumberOfLabels)
 			{
-				for (uint n2 = (uint)f_nNumberOfLabels; n2 > 0; n2--)
+				for (int l_nLabel = 0; l_nLabel < f_nNumberOfLabels; l_nLabel++)
 				{
 					label = new Label();
 					label.Left = 8;
@@ -147,7 +141,6 @@ namespace VisualXpress
 			}
 			// Example: 3 labels give 24 * 3 + 74 = 146 pixels, with or without the bar.
 			base.Height = (LABEL_SEPARATION_HEIGHT + 16) * f_nNumberOfLabels + 74;
-			return;
 		}
 
 		private void InitializeComponent()
@@ -163,22 +156,20 @@ namespace VisualXpress
 			this.Text = "Progress Bar";
 			base.KeyDown += new KeyEventHandler(FormConfigureProgressBar_KeyDown);
 			base.Closing += new System.ComponentModel.CancelEventHandler(FormConfigureProgressBar_Closing);
-			return;
 		}
 
 		private void FormConfigureProgressBar_KeyDown(object sender, KeyEventArgs e)
 		{
 			if(m_bIsConnectionProcess)
 			{
-				if (e.KeyValue == 27) // esc
+				if (e.KeyCode == Keys.Escape)
 				{
 					m_bIsEscPress = true;
 					this.SetPos(this.PrgBar.Maximum);
 					this.Close();
 				}
 
-				// alt F4
-				if (e.Alt && e.KeyValue == 115)
+				if (e.Alt && e.KeyCode == Keys.F4)
 					m_bIsEscPress = true;
 			}
 		}
@@ -191,12 +182,7 @@ namespace VisualXpress
 				m_bIsEscPress = true;
 		}
 
-		static FormConfigureProgressBar()
-		{
-			LABEL_SEPARATION_HEIGHT = 8;
-		}
-
-		private static int LABEL_SEPARATION_HEIGHT;
+		private static int LABEL_SEPARATION_HEIGHT = 8;
 
 	}
 
