@@ -9,8 +9,8 @@ namespace VisualXpress
 	{
 		#region Member Variables.
 		private System.Windows.Forms.PictureBox m_PicBoxRS232BarCode;
-		private System.Windows.Forms.Button button1;
-		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button m_btnPrint;
+		private System.Windows.Forms.Button m_btnCancel;
 		private Bitmap m_pImage;
 		#endregion
 
@@ -45,8 +45,8 @@ namespace VisualXpress
 		private void InitializeComponent()
 		{
 			this.m_PicBoxRS232BarCode = new System.Windows.Forms.PictureBox();
-			this.button1 = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
+			this.m_btnPrint = new System.Windows.Forms.Button();
+			this.m_btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// m_PicBoxRS232BarCode
@@ -59,33 +59,33 @@ namespace VisualXpress
 			this.m_PicBoxRS232BarCode.TabStop = false;
 			this.m_PicBoxRS232BarCode.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPicBox_Paint);
 			// 
-			// button1
+			// m_btnPrint
 			// 
-			this.button1.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.button1.Location = new System.Drawing.Point(42, 232);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(80, 24);
-			this.button1.TabIndex = 1;
-			this.button1.Text = "Print";
-			this.button1.Click += new System.EventHandler(this.OnRS232Print_Click);
+			this.m_btnPrint.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnPrint.Location = new System.Drawing.Point(42, 232);
+			this.m_btnPrint.Name = "m_btnPrint";
+			this.m_btnPrint.Size = new System.Drawing.Size(80, 24);
+			this.m_btnPrint.TabIndex = 1;
+			this.m_btnPrint.Text = "Print";
+			this.m_btnPrint.Click += new System.EventHandler(this.OnRS232Print_Click);
 			// 
-			// button2
+			// m_btnCancel
 			// 
-			this.button2.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.button2.Location = new System.Drawing.Point(162, 232);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(80, 24);
-			this.button2.TabIndex = 2;
-			this.button2.Text = "Cancel";
-			this.button2.Click += new System.EventHandler(this.OnCancel_Click);
+			this.m_btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnCancel.Location = new System.Drawing.Point(162, 232);
+			this.m_btnCancel.Name = "m_btnCancel";
+			this.m_btnCancel.Size = new System.Drawing.Size(80, 24);
+			this.m_btnCancel.TabIndex = 2;
+			this.m_btnCancel.Text = "Cancel";
+			this.m_btnCancel.Click += new System.EventHandler(this.OnCancel_Click);
 			// 
 			// RS232BarCodeDlg
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(292, 269);
 			this.ControlBox = false;
-			this.Controls.Add(this.button2);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.m_btnCancel);
+			this.Controls.Add(this.m_btnPrint);
 			this.Controls.Add(this.m_PicBoxRS232BarCode);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;

@@ -111,7 +111,7 @@ namespace VisualXpress.Tests
 					{
 						l_Dialog = f;
 						Assert.NotNull(Ui.Get<System.Drawing.Bitmap>(f, "m_pImage"));
-						Ui.Get<Button>(f, "button2").PerformClick();
+						Ui.Get<Button>(f, "m_btnCancel").PerformClick();
 					});
 					l_Main.m_pFrmImaging.m_pMnuImgPortSetting.PerformClick();
 					Assert.False(l_Dialog.Visible);
