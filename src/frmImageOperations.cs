@@ -1528,8 +1528,6 @@ namespace VisualXpress
 
 			SaveFileName = (sbyte*) l_BaseLineImgPath.ToPointer();
 
-			System.IntPtr l_pIntPtr;
-
 			// Skipped once the image has been saved. This method never sets m_bIsImageSaved
 			// itself.
 			if (false == m_bIsImageSaved)
@@ -1544,11 +1542,8 @@ namespace VisualXpress
 
 			m_pStrOpenFileName = f_pStrFileName;
 
-			l_pIntPtr = new System.IntPtr((void*) SaveFileName);
-
-			// Releases the buffer from StringToHGlobalAnsi. The IntPtr rebuilt from SaveFileName
-			// points to the same block.
-			System.Runtime.InteropServices.Marshal.FreeHGlobal(l_pIntPtr);
+			// Releases the buffer from StringToHGlobalAnsi.
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(l_BaseLineImgPath);
 		}
 		public unsafe void SaveImageToDisk(string f_pStrFileName, int f_nFormat)
 		{
@@ -1620,11 +1615,7 @@ namespace VisualXpress
 			m_pLblImgPath.Text = f_pStrFileName;
 			m_pStrOpenFileName = f_pStrFileName;
 
-			System.IntPtr l_pIntPtr;
-
-			l_pIntPtr = new System.IntPtr((void*) SaveFileName);
-
-			System.Runtime.InteropServices.Marshal.FreeHGlobal(l_pIntPtr);
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(l_BaseLineImgPath);
 		}
 
 		public void SaveImageInBMPAndJPEG(string f_pStrFileName, int f_nFormat)
